@@ -39,7 +39,6 @@ namespace torneTec.EIF.Importer.Opcode.Information
 			using (StreamReader sr = location.OpenStream(FileMode.Open))
 			{
 				XmlDocument xmlDoc = new XmlDocument();
-				XmlNodeList xList = null;
 
 				//Load xml file
 				xmlDoc.Load(sr);
@@ -56,8 +55,7 @@ namespace torneTec.EIF.Importer.Opcode.Information
 
 
 				//Select Datafile nodes
-				xList = xmlDoc.SelectNodes("//torneTec/EIF/OpcodeInformation");
-				foreach (XmlElement e in xList)
+				foreach (XmlElement e in xmlDoc.SelectNodes("//torneTec/EIF/OpcodeInformation"))
 				{
 					generator.Generate(handle, e, flags);
 				}
